@@ -105,6 +105,13 @@ public class Host
 
 	void Press(string button)
 	{
+		// The shop button sits on the shop label, whose collider the menu switches off for a car not
+		// owned; NGUI sends no click through a disabled collider.
+		if(button == "ShopButton" && Find("carselectionshoplabel") != null && !Find("carselectionshoplabel").GetComponent<BoxCollider>().enabled)
+		{
+			Console.WriteLine("ShopButton can't be pressed now");
+			return;
+		}
 		foreach(MonoBehaviour script in GameObject.scene.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList())
 		{
 			MethodInfo handler = script.GetType().GetMethod(button, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
@@ -227,7 +234,7 @@ public class Host
 			o.AddComponent<Animation>();
 		if(name == "carselectionshoplabel")
 			o.AddComponent<BoxCollider>();
-		if(Regex.IsMatch(name, "^(cpucar|playercar[2-5]|inputnamepanel|mode\\w+enabled|marker\\w+(blue|red|chrome|gold))$")
+		if(Regex.IsMatch(name, "^(cpucar\\w+|playercar[2-5]|inputnamepanel|mode\\w+enabled|marker\\w+(blue|red|chrome|gold))$")
 			|| (name.Contains("camera") && name != (inMenu ? "maincamera" : "startcamera")))
 			o.SetActive(false);
 		return o;

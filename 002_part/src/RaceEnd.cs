@@ -156,21 +156,21 @@ public class RaceEnd : MonoBehaviour {
 			// Faster times earn bigger bonuses. Each band is worth 10 more than the one above it.
 			if(racetime >= 35)
 				timebonus = 10;
-			if(racetime >= 32 && racetime <= 34.9)
+			if(racetime >= 32 && racetime < 35)
 				timebonus = 20;
-			if(racetime >= 30 && racetime <= 31.9)
+			if(racetime >= 30 && racetime < 32)
 				timebonus = 30;
-			if(racetime >= 28 && racetime <= 29.9)
+			if(racetime >= 28 && racetime < 30)
 				timebonus = 40;
-			if(racetime >= 26 && racetime <= 27.9)
+			if(racetime >= 26 && racetime < 28)
 				timebonus = 50;
-			if(racetime >= 24 && racetime <= 25.9)
+			if(racetime >= 24 && racetime < 26)
 				timebonus = 60;
-			if(racetime >= 22 && racetime <= 23.9)
+			if(racetime >= 22 && racetime < 24)
 				timebonus = 70;
-			if(racetime >= 20 && racetime <= 21.9)
+			if(racetime >= 20 && racetime < 22)
 				timebonus = 80;
-			if(racetime >= 18 && racetime <= 19.9)
+			if(racetime >= 18 && racetime < 20)
 				timebonus = 90;
 			
 			levelbonus = playerlevel*10;
