@@ -142,4 +142,192 @@ public class RaceTests
 		Go(play);
 		Assert.Contains("leveltimer: 28.0", play.Do("wait 2"));
 	}
+
+	[Fact]
+	public void R5_FinishPaysExperienceAndCashByPlaceAndLevelsUpPastOneThousand()
+	{
+		using Play play = new Play();
+		NewGame(play, 2000);
+		PlayerPrefs.SetInt("EXPERIENCEPOINTS", 900);
+		ToRace(play, classic);
+		Go(play);
+		play.Do("wait 1.7", "ShiftUpClick", "wait 23.3", "cross cpucarclassic1", "cross cpucarclassic3");
+
+		string finish = play.Do("cross playercar1", "cross cpucarclassic2");
+		Assert.Contains("positionlabel: THIRD", finish);
+		Assert.Contains("racetimelabel: 25", finish);
+		Assert.Contains("timebonuslabel: 60", finish);
+		Assert.Contains("levelbonuslabel: 10", finish);
+		Assert.Contains("RaceEnd.experiencepointslabel: 150", finish);
+		Assert.Contains("totalcashlabel: 1500", finish);
+		Assert.Contains("playerlevellabel: LV 2", finish);
+		Assert.Contains("cashlabel: 3500", finish);
+		Assert.Equal(2, PlayerPrefs.GetInt("PLAYERLEVEL"));
+		Assert.Equal(50, PlayerPrefs.GetInt("EXPERIENCEPOINTS"));
+		Assert.Equal(3500, PlayerPrefs.GetInt("CASH"));
+	}
+
+	[Fact]
+	public void ThePlaceComesFromTheCarsThatCrossedFirst()
+	{
+		using Play play = new Play();
+		NewGame(play, 2000);
+		ToRace(play, classic);
+		Go(play);
+		string first = play.Do("wait 20", "cross playercar1", "cross cpucarclassic1");
+		Assert.Contains("positionlabel: FIRST", first);
+		Assert.Contains("totalcashlabel: 5000", first);
+
+		play.Do("MainMenuButton");
+		ToRace(play, "SelectCarButton", "NextModeButton", "selectchallange1");
+		Go(play);
+		string lost = play.Do("wait 20", "cross cpucarchallanges1", "cross playercar1");
+		Assert.Contains("positionlabel: SECOND", lost);
+		Assert.Contains("totalcashlabel: 0", lost);
+
+		play.Do("MainMenuButton");
+		ToRace(play, "SelectCarButton", "NextModeButton", "selectchallange1");
+		Go(play);
+		string won = play.Do("wait 20", "cross playercar1");
+		Assert.Contains("positionlabel: FIRST", won);
+		Assert.Contains("totalcashlabel: 2000", won);
+	}
+
+	[Fact]
+	public void TheTimeTrialPaysOnlyUnderItsLimit()
+	{
+		using Play play = new Play();
+		NewGame(play, 2000);
+		ToRace(play, "SelectCarButton", "NextModeButton", "NextModeButton", "selecttimechallange1");
+		Go(play);
+		string under = play.Do("wait 29", "cross playercar1");
+		Assert.Contains("positionlabel: --", under);
+		Assert.Contains("totalcashlabel: 2000", under);
+
+		play.Do("wait 0.5", "RestartGameButton", "wait 0.5", "RestartRaceYes");
+		Go(play);
+		Assert.Contains("totalcashlabel: 0", play.Do("wait 31", "cross playercar1"));
+	}
+
+	[Theory]
+	[InlineData("35.2", 10)]
+	[InlineData("34.93", 20)]
+	[InlineData("19.93", 90)]
+	[InlineData("17", 0)]
+	public void TimeBonusBandsMeetWithoutGaps(string seconds, int bonus)
+	{
+		using Play play = new Play();
+		NewGame(play, 2000);
+		ToRace(play, classic);
+		Go(play);
+		Assert.Contains("timebonuslabel: " + bonus + "\n", play.Do("wait " + seconds, "cross playercar1"));
+	}
+
+	[Fact]
+	public void R6_RaceOverShowsResultsPlaysAVideoStopsSoundAndFreezesTime()
+	{
+		using Play play = new Play();
+		NewGame(play, 2000);
+		ToRace(play, classic);
+		Go(play);
+		string over = play.Do("wait 20", "cross playercar1");
+		Assert.Contains("[Unity Ads] video played", over);
+		Assert.Contains("[sound] go321 stops", over);
+		Assert.Contains("completedpanel shown", over);
+		Assert.Contains("controlspanel hidden", over);
+		Assert.Contains("mapcamera off", over);
+		Assert.Equal(0, Time.timeScale);
+
+		Advertisement.videoReady = false;
+		play.Do("RestartGameButton");
+		Go(play);
+		string heyzap = play.Do("wait 20", "cross playercar1");
+		Assert.Contains("[Heyzap] video played", heyzap);
+		Assert.DoesNotContain("[Unity Ads]", heyzap);
+	}
+
+	[Fact]
+	public void R7_PauseFreezesTheRaceUntilResumed()
+	{
+		using Play play = new Play();
+		NewGame(play, 2000);
+		ToRace(play, classic);
+		Go(play);
+		string paused = play.Do("wait 1", "PauseGameButton");
+		Assert.Contains("[Unity Ads] video played", paused);
+		Assert.Contains("pausepanel shown", paused);
+		Assert.Contains("topbarpanel shown", paused);
+		Assert.Equal(0, Time.timeScale);
+		Assert.DoesNotContain("leveltimer", play.Do("wait 1"));
+
+		string resumed = play.Do("ResumeGameButton", "wait 1");
+		Assert.Contains("pausepanel hidden", resumed);
+		Assert.Contains("mapcamera on", resumed);
+		Assert.Contains("leveltimer: 2.0", resumed);
+	}
+
+	[Fact]
+	public void R8_EscapeInARaceAsksToQuit()
+	{
+		using Play play = new Play();
+		NewGame(play, 2000);
+		ToRace(play, classic);
+		Go(play);
+		string asked = play.Do("key Escape");
+		Assert.Contains("quitgamepanel shown", asked);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("quitgamepanel hidden", play.Do("QuitgameNo"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.Contains("[Application] quits", play.Do("key Escape", "quitgameyes"));
+		Assert.True(play.host.quit);
+	}
+
+	[Fact]
+	public void R9_ChangecameraSwapsTheMainCameraForTheOthers()
+	{
+		using Play play = new Play();
+		NewGame(play, 2000);
+		ToRace(play, classic);
+		Go(play);
+		string others = play.Do("Changecamera");
+		Assert.Contains("maincamera off", others);
+		Assert.Contains("camera5 on", others);
+		string back = play.Do("Changecamera");
+		Assert.Contains("maincamera on", back);
+		Assert.Contains("camera1 off", back);
+	}
+
+	[Fact]
+	public void R10_RestartIsFreeInClassicAndChargedOtherwise()
+	{
+		using Play play = new Play();
+		NewGame(play, 4500);
+		ToRace(play, classic);
+		Assert.Contains("scene 2 loaded", play.Do("RestartGameButton"));
+		Assert.Equal(4500, PlayerPrefs.GetInt("CASH"));
+
+		play.Do("MainMenuButton");
+		ToRace(play, "SelectCarButton", "NextModeButton", "selectchallange2");
+		Assert.Contains("restartracepanel shown", play.Do("RestartGameButton"));
+		Assert.Contains("scene 2 loaded", play.Do("RestartRaceYes"));
+		Assert.Equal(500, PlayerPrefs.GetInt("CASH"));
+
+		string shortOfCash = play.Do("RestartGameButton", "RestartRaceYes");
+		Assert.Contains("restartgameearnmore shown", shortOfCash);
+		Assert.DoesNotContain("scene 2 loaded", shortOfCash);
+		Assert.Equal(500, PlayerPrefs.GetInt("CASH"));
+	}
+
+	[Fact]
+	public void R11_LeavingGoesBackToTheMenuAndAdButtonsOpenTheStore()
+	{
+		using Play play = new Play();
+		NewGame(play, 2000);
+		ToRace(play, classic);
+		Assert.Contains("[Application] opens https://play.google.com/store/apps/details?id=com.examplestudio.top.traffic.car.racing", play.Do("AdClickButton"));
+		Assert.Contains("[Application] opens https://play.google.com/store/apps/developer?id=Example+Studio+Games", play.Do("RevmobButton"));
+		string menu = play.Do("MainMenuButton");
+		Assert.Contains("scene 0 loaded (menu)", menu);
+		Assert.Contains("topbarplayername: Racer", menu);
+	}
 }
