@@ -68,11 +68,15 @@ public class Host
 		string[] words = line.Split(' ', 2);
 		string argument = words.Length > 1 ? words[1].Trim() : "";
 		int frames = 1;
+		float seconds;
+		KeyCode key;
 
-		if(words[0] == "wait")
-			frames = Math.Max(1, (int)Math.Round(float.Parse(argument, CultureInfo.InvariantCulture) / frameLength));
-		else if(words[0] == "key")
-			Input.down.Add(Enum.Parse<KeyCode>(argument));
+		if(words[0] == "wait" && float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+			frames = Math.Max(1, (int)Math.Round(seconds / frameLength));
+		else if(words[0] == "key" && Enum.TryParse(argument, out key))
+			Input.down.Add(key);
+		else if(words[0] == "wait" || words[0] == "key")
+			Console.WriteLine("can't " + line);
 		else if(words[0] == "type")
 		{
 			MainMenu mainMenu = Find<MainMenu>();
@@ -112,10 +116,11 @@ public class Host
 			Console.WriteLine("ShopButton can't be pressed now");
 			return;
 		}
-		foreach(MonoBehaviour script in GameObject.scene.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList())
+		Type[] scripts = Application.loadedLevel == 0 ? menu : race;
+		foreach(MonoBehaviour script in GameObject.scene.SelectMany(o => o.components).OfType<MonoBehaviour>().Where(s => scripts.Contains(s.GetType())).ToList())
 		{
 			MethodInfo handler = script.GetType().GetMethod(button, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-			if(handler != null && !(script is UITweener))
+			if(handler != null)
 			{
 				Call(script, button, handler.GetParameters().Select(p => p.DefaultValue).ToArray());
 				return;
