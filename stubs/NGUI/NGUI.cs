@@ -24,7 +24,7 @@ public class UISprite : UIRect
 
 public abstract class UITweener : MonoBehaviour
 {
-	public float duration = 0.25f;
+	const float duration = 0.25f;
 	// Which way the tween last played, and whether it is still on its way.
 	internal bool forward;
 	internal bool playing;
