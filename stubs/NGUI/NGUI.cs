@@ -73,7 +73,6 @@ public class TweenAlpha : UITweener
 public class TweenPosition : UITweener
 {
 	Vector3 from;
-	Vector3 to;
 	float position;
 	bool placed;
 
@@ -85,11 +84,10 @@ public class TweenPosition : UITweener
 			if(!placed)
 			{
 				from = gameObject.transform.position;
-				to = from + new Vector3(1920, 0, 0);
 				placed = true;
 			}
 			position = value;
-			gameObject.transform.position = Vector3.Lerp(from, to, value);
+			gameObject.transform.position = Vector3.Lerp(from, from + new Vector3(1920, 0, 0), value);
 		}
 	}
 }

@@ -37,7 +37,8 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value)
 		{
-			if(GetInt(key) == value && saved.Ints.ContainsKey(key))
+			int old;
+			if(saved.Ints.TryGetValue(key, out old) && old == value)
 				return;
 			saved.Ints[key] = value;
 			Save();
