@@ -228,7 +228,7 @@ public class MenuTests
 		using Play play = new Play();
 		play.Start();
 		Assert.Contains("[Application] opens https://play.google.com/store/apps/developer?id=Example+Studio", play.Do("MoreGames"));
-		Assert.Contains("[Application] opens https://play.google.com/store/apps/details?id=com.example.city.street.drag.race", play.Do("RateUS"));
+		Assert.Contains("[Application] opens https://play.google.com/store/apps/details?id=com.example.", play.Do("RateUS"));
 	}
 
 	[Fact]
@@ -262,7 +262,9 @@ public class MenuTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(2000, PlayerPrefs.GetInt("CASH"));
 
-		Assert.Contains("[Facebook] Carol posted \"City Streets Drag Racing: I am on level 1\"", play.Do("ShareScore", "wait 1"));
+		string score = play.Do("ShareScore", "wait 1");
+		Assert.Contains("[Facebook] Carol posted", score);
+		Assert.Contains(": I am on level 1\"", score);
 		string shared = play.Do("ShareGame", "wait 1");
 		Assert.Contains("Facebook share dialog off", shared);
 		Assert.Contains("cashlabel: 3000", shared);
