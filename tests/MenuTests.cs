@@ -139,6 +139,8 @@ public class MenuTests
 		string first = play.Do("PlayGame", "ShopButton", "EngineUpgradeButton");
 		Assert.Contains("engineupgradebar fill 0.4", first);
 		Assert.Contains("carenginecost: 1000", first);
+		Assert.Contains("cargearcost: 500", first);
+		Assert.Contains("cartyrecost: 500", first);
 		Assert.Equal(19500, PlayerPrefs.GetInt("CASH"));
 
 		string top = play.Do("EngineUpgradeButton", "EngineUpgradeButton", "EngineUpgradeButton");
@@ -153,6 +155,11 @@ public class MenuTests
 		Assert.Contains("tyreupgradebar fill 0.4", play.Do("TyreUpgradeButton"));
 		Assert.Equal(2, PlayerPrefs.GetInt("CAR1TYRE"));
 		Assert.Equal(1, PlayerPrefs.GetInt("CAR1SUSPENSION"));
+
+		PlayerPrefs.SetInt("CAR5UNLOCK", 1);
+		string car5 = play.Do("BackToCarSelectionFromShop", "NextCarButton", "NextCarButton", "NextCarButton", "NextCarButton", "ShopButton");
+		Assert.Contains("carenginecost: 3000", car5);
+		Assert.Contains("cartyrecost: 3000", car5);
 	}
 
 	[Fact]
@@ -218,6 +225,9 @@ public class MenuTests
 		string dialog = play.Do("QuitGame");
 		Assert.Contains("mainmenupanel hidden", dialog);
 		Assert.Contains("quitgamepanel shown", dialog);
+		Assert.Contains("mainmenupanel shown", play.Do("QuitGameNO"));
+		play.Do("PlayGame");
+		Assert.DoesNotContain("mainmenupanel", play.Do("key Escape", "QuitGameNO"));
 		Assert.Contains("[Application] quits", play.Do("QuitGameYes"));
 		Assert.True(play.host.quit);
 	}

@@ -213,7 +213,7 @@ public class RaceTests
 	[InlineData("35.2", 10)]
 	[InlineData("34.93", 20)]
 	[InlineData("19.93", 90)]
-	[InlineData("17", 0)]
+	[InlineData("17", 90)]
 	public void TimeBonusBandsMeetWithoutGaps(string seconds, int bonus)
 	{
 		using Play play = new Play();
@@ -236,6 +236,7 @@ public class RaceTests
 		Assert.Contains("completedpanel shown", over);
 		Assert.Contains("controlspanel hidden", over);
 		Assert.Contains("mapcamera off", over);
+		Assert.Contains("playercar1 held", over);
 		Assert.Equal(0, Time.timeScale);
 
 		Advertisement.videoReady = false;

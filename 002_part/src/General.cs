@@ -149,6 +149,7 @@ public class General : MonoBehaviour {
 		// These are static, so they keep their values across a restart. They must be cleared here
 		// before the mode blocks set them. In classic mode they stay 0.
 		timerchallange = 0f;
+		timerchallange2 = 0f;
 	
 		//activate certain cars
 		if (MainMenu.selectedcar == 1){

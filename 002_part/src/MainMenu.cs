@@ -128,6 +128,7 @@ public class MainMenu : MonoBehaviour {
 	float playerlevelfillamount;
 	
 	bool once;
+	bool quitfrommainmenu;
 	
 	public GameObject shopcar1object;
 	public GameObject shopcar2object;
@@ -1540,8 +1541,8 @@ public class MainMenu : MonoBehaviour {
 		{
 			
 			HZIncentivizedAd.AdDisplayListener listener = delegate(string state, string tag){
-				// once limits the automatic show from the "available" event to one time for the
-				// life of this object. Later "available" events do not pop up ads.
+				// once limits the automatic show from the "available" event to one time for each
+				// request. Later "available" events do not pop up ads.
 				if(state.Equals("available") && !once)
 				{
 					HZIncentivizedAd.show("default");
@@ -1556,6 +1557,7 @@ public class MainMenu : MonoBehaviour {
 				}
 			};
 			
+			once = false;
 			HZIncentivizedAd.setDisplayListener(listener);
 
 		}
@@ -2225,6 +2227,7 @@ public class MainMenu : MonoBehaviour {
 	{
 		mainmenupanel.GetComponent<TweenAlpha>().PlayReverse();
 		quitgamepanel.GetComponent<TweenAlpha>().PlayForward();
+		quitfrommainmenu = true;
 	}
 	
 	//quit game buttons
@@ -2236,8 +2239,12 @@ public class MainMenu : MonoBehaviour {
 	
 	public void QuitGameNO()
 	{
-		// This restores the time scale set to 0 by Escape in Update.
+		// This restores the time scale set to 0 by Escape in Update, and the main menu that the
+		// quit button hid. Escape hides no panel, so after it the current screen stays.
 		quitgamepanel.GetComponent<TweenAlpha>().PlayReverse();
+		if(quitfrommainmenu)
+			mainmenupanel.GetComponent<TweenAlpha>().PlayForward();
+		quitfrommainmenu = false;
 		Time.timeScale = 1;
 	}
 	
@@ -3296,24 +3303,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR1GEAR") == 1 )
 		{
 			gearupgradebar.fillAmount = 0.2f;
-			cargearcost.text = "1000";
+			cargearcost.text = "500";
 			gearupgradebutton.enabled = true;
 			upgradegearlabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR1GEAR") == 2 )
 		{
 			gearupgradebar.fillAmount = 0.4f;
-			cargearcost.text = "2000";
+			cargearcost.text = "1000";
 		}
 		if(PlayerPrefs.GetInt("CAR1GEAR") == 3 )
 		{
 			gearupgradebar.fillAmount = 0.6f;
-			cargearcost.text = "3000";
+			cargearcost.text = "1500";
 		}
 		if(PlayerPrefs.GetInt("CAR1GEAR") == 4 )
 		{
 			gearupgradebar.fillAmount = 0.8f;
-			cargearcost.text = "4000";
+			cargearcost.text = "2000";
 		}
 		if(PlayerPrefs.GetInt("CAR1GEAR") == 5 )
 		{
@@ -3326,24 +3333,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR1TYRE") == 1 )
 		{
 			tyreupgradebar.fillAmount = 0.2f;
-			cartyrecost.text = "100";
+			cartyrecost.text = "500";
 			tyreupgradebutton.enabled = true;
 			upgradetyrelabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR1TYRE") == 2 )
 		{
 			tyreupgradebar.fillAmount = 0.4f;
-			cartyrecost.text = "200";
+			cartyrecost.text = "1000";
 		}
 		if(PlayerPrefs.GetInt("CAR1TYRE") == 3 )
 		{
 			tyreupgradebar.fillAmount = 0.6f;
-			cartyrecost.text = "300";
+			cartyrecost.text = "1500";
 		}
 		if(PlayerPrefs.GetInt("CAR1TYRE") == 4 )
 		{
 			tyreupgradebar.fillAmount = 0.8f;
-			cartyrecost.text = "400";
+			cartyrecost.text = "2000";
 		}
 		if(PlayerPrefs.GetInt("CAR1TYRE") == 5 )
 		{
@@ -3371,12 +3378,12 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR2ENGINE") == 3 )
 		{
 			engineupgradebar.fillAmount = 0.6f;
-			carenginecost.text = "1500";
+			carenginecost.text = "2000";
 		}
 		if(PlayerPrefs.GetInt("CAR2ENGINE") == 4 )
 		{
 			engineupgradebar.fillAmount = 0.8f;
-			carenginecost.text = "2000";
+			carenginecost.text = "2500";
 		}
 		if(PlayerPrefs.GetInt("CAR2ENGINE") == 5 )
 		{
@@ -3401,12 +3408,12 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR2SUSPENSION") == 3 )
 		{
 			suspensionupgradebar.fillAmount = 0.6f;
-			carsuspensioncost.text = "1500";
+			carsuspensioncost.text = "2000";
 		}
 		if(PlayerPrefs.GetInt("CAR2SUSPENSION") == 4 )
 		{
 			suspensionupgradebar.fillAmount = 0.8f;
-			carsuspensioncost.text = "2000";
+			carsuspensioncost.text = "2500";
 		}
 		if(PlayerPrefs.GetInt("CAR2SUSPENSION") == 5 )
 		{
@@ -3419,24 +3426,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR2GEAR") == 1 )
 		{
 			gearupgradebar.fillAmount = 0.2f;
-			cargearcost.text = "1000";
+			cargearcost.text = "500";
 			gearupgradebutton.enabled = true;
 			upgradegearlabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR2GEAR") == 2 )
 		{
 			gearupgradebar.fillAmount = 0.4f;
-			cargearcost.text = "2000";
+			cargearcost.text = "1000";
 		}
 		if(PlayerPrefs.GetInt("CAR2GEAR") == 3 )
 		{
 			gearupgradebar.fillAmount = 0.6f;
-			cargearcost.text = "3000";
+			cargearcost.text = "2000";
 		}
 		if(PlayerPrefs.GetInt("CAR2GEAR") == 4 )
 		{
 			gearupgradebar.fillAmount = 0.8f;
-			cargearcost.text = "4000";
+			cargearcost.text = "2500";
 		}
 		if(PlayerPrefs.GetInt("CAR2GEAR") == 5 )
 		{
@@ -3449,24 +3456,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR2TYRE") == 1 )
 		{
 			tyreupgradebar.fillAmount = 0.2f;
-			cartyrecost.text = "100";
+			cartyrecost.text = "500";
 			tyreupgradebutton.enabled = true;
 			upgradetyrelabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR2TYRE") == 2 )
 		{
 			tyreupgradebar.fillAmount = 0.4f;
-			cartyrecost.text = "200";
+			cartyrecost.text = "1000";
 		}
 		if(PlayerPrefs.GetInt("CAR2TYRE") == 3 )
 		{
 			tyreupgradebar.fillAmount = 0.6f;
-			cartyrecost.text = "300";
+			cartyrecost.text = "2000";
 		}
 		if(PlayerPrefs.GetInt("CAR2TYRE") == 4 )
 		{
 			tyreupgradebar.fillAmount = 0.8f;
-			cartyrecost.text = "400";
+			cartyrecost.text = "2500";
 		}
 		if(PlayerPrefs.GetInt("CAR2TYRE") == 5 )
 		{
@@ -3482,24 +3489,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR3ENGINE") == 1 )
 		{
 			engineupgradebar.fillAmount = 0.2f;
-			carenginecost.text = "500";
+			carenginecost.text = "1000";
 			engineupgradebutton.enabled = true;
 			upgradeenginelabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR3ENGINE") == 2 )
 		{
 			engineupgradebar.fillAmount = 0.4f;
-			carenginecost.text = "1000";
+			carenginecost.text = "2000";
 		}
 		if(PlayerPrefs.GetInt("CAR3ENGINE") == 3 )
 		{
 			engineupgradebar.fillAmount = 0.6f;
-			carenginecost.text = "1500";
+			carenginecost.text = "2500";
 		}
 		if(PlayerPrefs.GetInt("CAR3ENGINE") == 4 )
 		{
 			engineupgradebar.fillAmount = 0.8f;
-			carenginecost.text = "2000";
+			carenginecost.text = "3000";
 		}
 		if(PlayerPrefs.GetInt("CAR3ENGINE") == 5 )
 		{
@@ -3512,24 +3519,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR3SUSPENSION") == 1 )
 		{
 			suspensionupgradebar.fillAmount = 0.2f;
-			carsuspensioncost.text = "500";
+			carsuspensioncost.text = "1000";
 			suspensionupgradebutton.enabled = true;
 			upgradesuspensionlabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR3SUSPENSION") == 2 )
 		{
 			suspensionupgradebar.fillAmount = 0.4f;
-			carsuspensioncost.text = "1000";
+			carsuspensioncost.text = "2000";
 		}
 		if(PlayerPrefs.GetInt("CAR3SUSPENSION") == 3 )
 		{
 			suspensionupgradebar.fillAmount = 0.6f;
-			carsuspensioncost.text = "1500";
+			carsuspensioncost.text = "2500";
 		}
 		if(PlayerPrefs.GetInt("CAR3SUSPENSION") == 4 )
 		{
 			suspensionupgradebar.fillAmount = 0.8f;
-			carsuspensioncost.text = "2000";
+			carsuspensioncost.text = "3000";
 		}
 		if(PlayerPrefs.GetInt("CAR3SUSPENSION") == 5 )
 		{
@@ -3554,12 +3561,12 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR3GEAR") == 3 )
 		{
 			gearupgradebar.fillAmount = 0.6f;
-			cargearcost.text = "3000";
+			cargearcost.text = "2500";
 		}
 		if(PlayerPrefs.GetInt("CAR3GEAR") == 4 )
 		{
 			gearupgradebar.fillAmount = 0.8f;
-			cargearcost.text = "4000";
+			cargearcost.text = "3000";
 		}
 		if(PlayerPrefs.GetInt("CAR3GEAR") == 5 )
 		{
@@ -3572,24 +3579,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR3TYRE") == 1 )
 		{
 			tyreupgradebar.fillAmount = 0.2f;
-			cartyrecost.text = "100";
+			cartyrecost.text = "1000";
 			tyreupgradebutton.enabled = true;
 			upgradetyrelabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR3TYRE") == 2 )
 		{
 			tyreupgradebar.fillAmount = 0.4f;
-			cartyrecost.text = "200";
+			cartyrecost.text = "2000";
 		}
 		if(PlayerPrefs.GetInt("CAR3TYRE") == 3 )
 		{
 			tyreupgradebar.fillAmount = 0.6f;
-			cartyrecost.text = "300";
+			cartyrecost.text = "2500";
 		}
 		if(PlayerPrefs.GetInt("CAR3TYRE") == 4 )
 		{
 			tyreupgradebar.fillAmount = 0.8f;
-			cartyrecost.text = "400";
+			cartyrecost.text = "3000";
 		}
 		if(PlayerPrefs.GetInt("CAR3TYRE") == 5 )
 		{
@@ -3605,24 +3612,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR4ENGINE") == 1 )
 		{
 			engineupgradebar.fillAmount = 0.2f;
-			carenginecost.text = "500";
+			carenginecost.text = "2000";
 			engineupgradebutton.enabled = true;
 			upgradeenginelabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR4ENGINE") == 2 )
 		{
 			engineupgradebar.fillAmount = 0.4f;
-			carenginecost.text = "1000";
+			carenginecost.text = "3000";
 		}
 		if(PlayerPrefs.GetInt("CAR4ENGINE") == 3 )
 		{
 			engineupgradebar.fillAmount = 0.6f;
-			carenginecost.text = "1500";
+			carenginecost.text = "4000";
 		}
 		if(PlayerPrefs.GetInt("CAR4ENGINE") == 4 )
 		{
 			engineupgradebar.fillAmount = 0.8f;
-			carenginecost.text = "2000";
+			carenginecost.text = "5000";
 		}
 		if(PlayerPrefs.GetInt("CAR4ENGINE") == 5 )
 		{
@@ -3635,24 +3642,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR4SUSPENSION") == 1 )
 		{
 			suspensionupgradebar.fillAmount = 0.2f;
-			carsuspensioncost.text = "500";
+			carsuspensioncost.text = "2000";
 			suspensionupgradebutton.enabled = true;
 			upgradesuspensionlabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR4SUSPENSION") == 2 )
 		{
 			suspensionupgradebar.fillAmount = 0.4f;
-			carsuspensioncost.text = "1000";
+			carsuspensioncost.text = "3000";
 		}
 		if(PlayerPrefs.GetInt("CAR4SUSPENSION") == 3 )
 		{
 			suspensionupgradebar.fillAmount = 0.6f;
-			carsuspensioncost.text = "1500";
+			carsuspensioncost.text = "4000";
 		}
 		if(PlayerPrefs.GetInt("CAR4SUSPENSION") == 4 )
 		{
 			suspensionupgradebar.fillAmount = 0.8f;
-			carsuspensioncost.text = "2000";
+			carsuspensioncost.text = "5000";
 		}
 		if(PlayerPrefs.GetInt("CAR4SUSPENSION") == 5 )
 		{
@@ -3665,24 +3672,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR4GEAR") == 1 )
 		{
 			gearupgradebar.fillAmount = 0.2f;
-			cargearcost.text = "1000";
+			cargearcost.text = "2000";
 			gearupgradebutton.enabled = true;
 			upgradegearlabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR4GEAR") == 2 )
 		{
 			gearupgradebar.fillAmount = 0.4f;
-			cargearcost.text = "2000";
+			cargearcost.text = "3000";
 		}
 		if(PlayerPrefs.GetInt("CAR4GEAR") == 3 )
 		{
 			gearupgradebar.fillAmount = 0.6f;
-			cargearcost.text = "3000";
+			cargearcost.text = "4000";
 		}
 		if(PlayerPrefs.GetInt("CAR4GEAR") == 4 )
 		{
 			gearupgradebar.fillAmount = 0.8f;
-			cargearcost.text = "4000";
+			cargearcost.text = "5000";
 		}
 		if(PlayerPrefs.GetInt("CAR4GEAR") == 5 )
 		{
@@ -3695,24 +3702,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR4TYRE") == 1 )
 		{
 			tyreupgradebar.fillAmount = 0.2f;
-			cartyrecost.text = "100";
+			cartyrecost.text = "2000";
 			tyreupgradebutton.enabled = true;
 			upgradetyrelabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR4TYRE") == 2 )
 		{
 			tyreupgradebar.fillAmount = 0.4f;
-			cartyrecost.text = "200";
+			cartyrecost.text = "3000";
 		}
 		if(PlayerPrefs.GetInt("CAR4TYRE") == 3 )
 		{
 			tyreupgradebar.fillAmount = 0.6f;
-			cartyrecost.text = "300";
+			cartyrecost.text = "4000";
 		}
 		if(PlayerPrefs.GetInt("CAR4TYRE") == 4 )
 		{
 			tyreupgradebar.fillAmount = 0.8f;
-			cartyrecost.text = "400";
+			cartyrecost.text = "5000";
 		}
 		if(PlayerPrefs.GetInt("CAR4TYRE") == 5 )
 		{
@@ -3728,24 +3735,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR5ENGINE") == 1 )
 		{
 			engineupgradebar.fillAmount = 0.2f;
-			carenginecost.text = "500";
+			carenginecost.text = "3000";
 			engineupgradebutton.enabled = true;
 			upgradeenginelabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR5ENGINE") == 2 )
 		{
 			engineupgradebar.fillAmount = 0.4f;
-			carenginecost.text = "1000";
+			carenginecost.text = "4000";
 		}
 		if(PlayerPrefs.GetInt("CAR5ENGINE") == 3 )
 		{
 			engineupgradebar.fillAmount = 0.6f;
-			carenginecost.text = "1500";
+			carenginecost.text = "5000";
 		}
 		if(PlayerPrefs.GetInt("CAR5ENGINE") == 4 )
 		{
 			engineupgradebar.fillAmount = 0.8f;
-			carenginecost.text = "2000";
+			carenginecost.text = "6000";
 		}
 		if(PlayerPrefs.GetInt("CAR5ENGINE") == 5 )
 		{
@@ -3758,24 +3765,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR5SUSPENSION") == 1 )
 		{
 			suspensionupgradebar.fillAmount = 0.2f;
-			carsuspensioncost.text = "500";
+			carsuspensioncost.text = "3000";
 			suspensionupgradebutton.enabled = true;
 			upgradesuspensionlabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR5SUSPENSION") == 2 )
 		{
 			suspensionupgradebar.fillAmount = 0.4f;
-			carsuspensioncost.text = "1000";
+			carsuspensioncost.text = "4000";
 		}
 		if(PlayerPrefs.GetInt("CAR5SUSPENSION") == 3 )
 		{
 			suspensionupgradebar.fillAmount = 0.6f;
-			carsuspensioncost.text = "1500";
+			carsuspensioncost.text = "5000";
 		}
 		if(PlayerPrefs.GetInt("CAR5SUSPENSION") == 4 )
 		{
 			suspensionupgradebar.fillAmount = 0.8f;
-			carsuspensioncost.text = "2000";
+			carsuspensioncost.text = "6000";
 		}
 		if(PlayerPrefs.GetInt("CAR5SUSPENSION") == 5 )
 		{
@@ -3788,24 +3795,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR5GEAR") == 1 )
 		{
 			gearupgradebar.fillAmount = 0.2f;
-			cargearcost.text = "1000";
+			cargearcost.text = "3000";
 			gearupgradebutton.enabled = true;
 			upgradegearlabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR5GEAR") == 2 )
 		{
 			gearupgradebar.fillAmount = 0.4f;
-			cargearcost.text = "2000";
+			cargearcost.text = "4000";
 		}
 		if(PlayerPrefs.GetInt("CAR5GEAR") == 3 )
 		{
 			gearupgradebar.fillAmount = 0.6f;
-			cargearcost.text = "3000";
+			cargearcost.text = "5000";
 		}
 		if(PlayerPrefs.GetInt("CAR5GEAR") == 4 )
 		{
 			gearupgradebar.fillAmount = 0.8f;
-			cargearcost.text = "4000";
+			cargearcost.text = "6000";
 		}
 		if(PlayerPrefs.GetInt("CAR5GEAR") == 5 )
 		{
@@ -3818,24 +3825,24 @@ public class MainMenu : MonoBehaviour {
 		if(PlayerPrefs.GetInt("CAR5TYRE") == 1 )
 		{
 			tyreupgradebar.fillAmount = 0.2f;
-			cartyrecost.text = "100";
+			cartyrecost.text = "3000";
 			tyreupgradebutton.enabled = true;
 			upgradetyrelabel.enabled = true;
 		}
 		if(PlayerPrefs.GetInt("CAR5TYRE") == 2 )
 		{
 			tyreupgradebar.fillAmount = 0.4f;
-			cartyrecost.text = "200";
+			cartyrecost.text = "4000";
 		}
 		if(PlayerPrefs.GetInt("CAR5TYRE") == 3 )
 		{
 			tyreupgradebar.fillAmount = 0.6f;
-			cartyrecost.text = "300";
+			cartyrecost.text = "5000";
 		}
 		if(PlayerPrefs.GetInt("CAR5TYRE") == 4 )
 		{
 			tyreupgradebar.fillAmount = 0.8f;
-			cartyrecost.text = "400";
+			cartyrecost.text = "6000";
 		}
 		if(PlayerPrefs.GetInt("CAR5TYRE") == 5 )
 		{

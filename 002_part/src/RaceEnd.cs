@@ -153,7 +153,8 @@ public class RaceEnd : MonoBehaviour {
 			perfectshifts = perfectshiftscounter;
 			goodshifts = goodshiftscounter;
 
-			// Faster times earn bigger bonuses. Each band is worth 10 more than the one above it.
+			// Faster times earn bigger bonuses. Each band is worth 10 more than the one above it, up to
+			// 90 for any time under 20 s.
 			if(racetime >= 35)
 				timebonus = 10;
 			if(racetime >= 32 && racetime < 35)
@@ -170,7 +171,7 @@ public class RaceEnd : MonoBehaviour {
 				timebonus = 70;
 			if(racetime >= 20 && racetime < 22)
 				timebonus = 80;
-			if(racetime >= 18 && racetime < 20)
+			if(racetime < 20)
 				timebonus = 90;
 			
 			levelbonus = playerlevel*10;

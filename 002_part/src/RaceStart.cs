@@ -76,8 +76,9 @@ public class RaceStart : MonoBehaviour {
 			startpanel.GetComponent<TweenAlpha>().PlayReverse();
 			if(timersecond >= 0)
 				timersecond -= Time.deltaTime;
-			// Once the countdown ends, every controller is enabled on each frame.
-			if(timersecond <= 0){
+			// Once the countdown ends, every controller is enabled a single time, so the finish
+			// trigger's disable holds.
+			if(timersecond <= 0 && !once){
 				if(!once){
 					girl.GetComponent<Animation>().Play("End");
 					once = true;
