@@ -1,7 +1,5 @@
-using System;
 using UnityEngine;
 
-[Serializable]
 public class AdmobInterstitial: MonoBehaviour
 {
 	private static AdmobInterstitial s_Controller;
@@ -14,21 +12,21 @@ public class AdmobInterstitial: MonoBehaviour
 	
 	public bool bol_=true;
 	
-	public virtual void  Awake (){
-		AdmobInterstitial.s_Controller = this;
+	public void Awake (){
+		s_Controller = this;
 		
 		// Awake creates the plugin object before any Update, which calls it unguarded.
-		AdmobInterstitial.jo = new AndroidJavaObject("com.example.googleplayplugin.playads");
+		jo = new AndroidJavaObject("com.example.googleplayplugin.playads");
 		
-		AdmobInterstitial.jo.Call("playintads",new object[]{AdmobInterstitial.InterUnit_Id});
+		jo.Call("playintads", InterUnit_Id);
 	}
 	
-	public virtual void  Update (){
+	public void Update (){
 		// The flag is checked after the plugin query, so the plugin is still asked every frame
 		// after showing; clearing bol_ first keeps the ad to one display.
-		if (AdmobInterstitial.jo.Call<bool>("isInterstitialLoaded") && bol_){
+		if (jo.Call<bool>("isInterstitialLoaded") && bol_){
 			bol_=false;
-			AdmobInterstitial.jo.Call("displayInterstitial");
+			jo.Call("displayInterstitial");
 		}
 	}
 }
