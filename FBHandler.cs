@@ -16,9 +16,9 @@ public class FBHandler : MonoBehaviour
     {
         if (!FB.IsInitialized)
         {
-            // SetInit runs once the SDK finishes initializing. OnHideUnitys runs whenever the
+            // SetInit runs once the SDK finishes initializing. OnHideUnity runs whenever the
             // SDK's overlay hides or shows the game.
-            FB.Init(SetInit, OnHideUnitys);
+            FB.Init(SetInit, OnHideUnity);
         }
         else
         {
@@ -41,7 +41,7 @@ public class FBHandler : MonoBehaviour
         }
     }
 
-    void OnHideUnitys(bool isGameShown)
+    void OnHideUnity(bool isGameShown)
     {
         if (!isGameShown)
         {
@@ -184,9 +184,7 @@ public class FBHandler : MonoBehaviour
                     // The reward is granted only when the share was not cancelled, had no error
                     // and returned a non-empty raw result. A missing CASH key reads as 0, so the
                     // first reward stores 1000, and a balance of 250 becomes 1250.
-                    int tempC = PlayerPrefs.GetInt("CASH");
-                    tempC += 1000;
-                    PlayerPrefs.SetInt("CASH", tempC);
+                    PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + 1000);
                 }
             }
         }
