@@ -688,8 +688,7 @@ public class General : MonoBehaviour {
 		playerlevellabel.text = "LV " + playerlevel.ToString("0");
 		
 		//calculate player level progress bar, then update it
-		playerlevelfillamount = 1000f;
-		playerlevelfillamount = experiencepoints/playerlevelfillamount;
+		playerlevelfillamount = experiencepoints/1000f;
 		playerlevelbar.fillAmount = playerlevelfillamount;
 		
 		//if we press the escape key do this...
@@ -714,7 +713,7 @@ public class General : MonoBehaviour {
 				
 				// Unity Ads is tried first, with the Heyzap video as the fallback. fetch runs
 				// after show so the next Heyzap ad is loading before it is needed.
-				if (Advertisement.IsReady().Equals(true)){
+				if (Advertisement.IsReady()){
 					Advertisement.Show();
 				}
 				else {
@@ -744,7 +743,7 @@ public class General : MonoBehaviour {
 	//pause game, show objects
 	public void PauseGameButton (){
 		
-		if (Advertisement.IsReady().Equals(true)){
+		if (Advertisement.IsReady()){
 			Advertisement.Show();
 		}
 		else {

@@ -276,13 +276,12 @@ public class MainMenu : MonoBehaviour {
 		playerlevellabel.text = "LV "+PlayerPrefs.GetInt ("PLAYERLEVEL").ToString();
 		
 		// Level progress equals experience divided by 1000. For example, 200 XP gives a fill of
-		// 0.2. The divisor is stored in a float first so the division is done in floating point;
-		// int/int would truncate to 0 for anything under 1000.
-		playerlevelfillamount = 1000;	
+		// 0.2. The divisor is a float so the division is done in floating point; int/int would
+		// truncate to 0 for anything under 1000.
 		// This uses the experiencepoints value read once in Start, not the value read from
 		// PlayerPrefs each frame, so the bar does not follow changes to XP made while the menu is
 		// open.
-		playerlevelfillamount = experiencepoints/playerlevelfillamount;
+		playerlevelfillamount = experiencepoints/1000f;
 		playerlevelbar.fillAmount = playerlevelfillamount;
 		
 		// One earnmoretimer is shared by all four "earn more" labels. Each label that is enabled
