@@ -125,7 +125,7 @@ public class General : MonoBehaviour {
 	/// Static, so the value outlives this scene. Start sets it only for timed mode (mode 3).
 	/// </summary>
 	public static float timerchallange;
-	public static float timerchallange2;
+	public static float timerchallangelimit;
 
 	/// <summary>
 	/// Static prize for the current challenge or timed level. It is 0 in classic mode.
@@ -149,7 +149,7 @@ public class General : MonoBehaviour {
 		// These are static, so they keep their values across a restart. They must be cleared here
 		// before the mode blocks set them. In classic mode they stay 0.
 		timerchallange = 0f;
-		timerchallange2 = 0f;
+		timerchallangelimit = 0f;
 	
 		//activate certain cars
 		if (MainMenu.selectedcar == 1){
@@ -253,49 +253,49 @@ public class General : MonoBehaviour {
 			// outside 1 to 8 leaves the prize at 0 and the timer at 0.
 			if (MainMenu.selectedtimechallange == 1){
 				timerchallange = 30f;
-				timerchallange2 = 30f;
+				timerchallangelimit = 30f;
 				winningprize = 2000;
 				restartcostlabel.text = "1000 Cash";
 			}
 			if (MainMenu.selectedtimechallange == 2){
 				timerchallange = 28f;
-				timerchallange2 = 28f;
+				timerchallangelimit = 28f;
 				winningprize = 4000;
 				restartcostlabel.text = "2000 Cash";
 			}
 			if (MainMenu.selectedtimechallange == 3){
 				timerchallange = 26f;
-				timerchallange2 = 26f;
+				timerchallangelimit = 26f;
 				winningprize = 6000;
 				restartcostlabel.text = "3000 Cash";
 			}
 			if (MainMenu.selectedtimechallange == 4){
 				timerchallange = 24f;
-				timerchallange2 = 24f;
+				timerchallangelimit = 24f;
 				winningprize = 8000;
 				restartcostlabel.text = "4000 Cash";
 			}
 			if (MainMenu.selectedtimechallange == 5){
 				timerchallange = 22f;
-				timerchallange2 = 22f;
+				timerchallangelimit = 22f;
 				winningprize = 10000;
 				restartcostlabel.text = "5000 Cash";
 			}
 			if (MainMenu.selectedtimechallange == 6){
 				timerchallange = 21f;
-				timerchallange2 = 21f;
+				timerchallangelimit = 21f;
 				winningprize = 12000;
 				restartcostlabel.text = "6000 Cash";
 			}
 			if (MainMenu.selectedtimechallange == 7){
 				timerchallange = 20f;
-				timerchallange2 = 20f;
+				timerchallangelimit = 20f;
 				winningprize = 14000;
 				restartcostlabel.text = "7000 Cash";
 			}
 			if (MainMenu.selectedtimechallange == 8){
 				timerchallange = 19f;
-				timerchallange2 = 19f;
+				timerchallangelimit = 19f;
 				winningprize = 16000;
 				restartcostlabel.text = "8000 Cash";
 			}

@@ -1498,7 +1498,7 @@ public class MainMenu : MonoBehaviour {
 	public void ShowAD(string zone = "rewardedVideoZone")
 	{
 		ShowOptions options = new ShowOptions();
-		options.resultCallback = AdCallbackhanler;
+		options.resultCallback = AdCallbackHandler;
 		
 		if (Advertisement.isReady (zone))
 			Advertisement.Show (zone, options);
@@ -1507,7 +1507,7 @@ public class MainMenu : MonoBehaviour {
 			HeyzapAD();
 	}
 	
-	void AdCallbackhanler(ShowResult result){
+	void AdCallbackHandler(ShowResult result){
 	
 		switch(result)
 		{

@@ -222,8 +222,8 @@ public class RaceEnd : MonoBehaviour {
 
 				if(MainMenu.selectedmode == 3){
 					positionlabel.text = "--";
-					// Mode 3 pays the prize only if the race time beats General.timerchallange2.
-					if(racetime < General.timerchallange2){
+					// Mode 3 pays the prize only if the race time beats General.timerchallangelimit.
+					if(racetime < General.timerchallangelimit){
 						totalcash += General.winningprize;
 					}
 				}

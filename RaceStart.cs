@@ -46,7 +46,7 @@ public class RaceStart : MonoBehaviour {
 	private float timersecond = 3.2F;
 	private bool startbuttonbool;
 	private bool once;
-	private bool once2;
+	private bool girlatpoint;
 
 	void Start () {
 		StartApp.StartAppWrapper.showAd();
@@ -65,10 +65,10 @@ public class RaceStart : MonoBehaviour {
 		if(timerfirst <= 0){
 			startpanel.GetComponent<TweenAlpha>().PlayForward();
 			// Snaps the figure to its mark and starts the idle animation only once.
-			if(!once2){
+			if(!girlatpoint){
 				girl.GetComponent<Animation>().Play("idle");
 				girl.transform.rotation = girlpoint.transform.rotation;
-				once2 = true;
+				girlatpoint = true;
 			}
 		}
 

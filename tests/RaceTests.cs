@@ -58,7 +58,7 @@ public class RaceTests
 		string timeTrial = play.Do("MainMenuButton", "PlayGame", "SelectCarButton", "NextModeButton", "NextModeButton", "selecttimechallange4", "SelectTrackButton");
 		Assert.Contains("restartcostlabel: 4000 Cash", timeTrial);
 		Assert.DoesNotContain("cpucar", timeTrial);
-		Assert.Equal(24f, General.timerchallange2);
+		Assert.Equal(24f, General.timerchallangelimit);
 		Assert.Equal(8000, General.winningprize);
 
 		string classicRace = play.Do("MainMenuButton", "PlayGame", "SelectCarButton", "SelectModeButton", "SelectTrackButton");
