@@ -79,10 +79,8 @@ public class RaceStart : MonoBehaviour {
 			// Once the countdown ends, every controller is enabled a single time, so the finish
 			// trigger's disable holds.
 			if(timersecond <= 0 && !once){
-				if(!once){
-					girl.GetComponent<Animation>().Play("End");
-					once = true;
-				}
+				girl.GetComponent<Animation>().Play("End");
+				once = true;
 				playercar1.GetComponent<RCCCarControllerV2>().enabled = true;
 				playercar2.GetComponent<RCCCarControllerV2>().enabled = true;
 				playercar3.GetComponent<RCCCarControllerV2>().enabled = true;
